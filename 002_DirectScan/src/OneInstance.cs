@@ -1,0 +1,145 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.IO;
+
+namespace DirectScan
+{
+    /// <summary>
+    /// Single-instance detection. It uses a named kernel event, and falls back to a same-named
+    /// process found when the class is first used.
+    /// </summary>
+    internal static class OneInstance
+    {
+        private static IntPtr anotherWindowHandle = IntPtr.Zero;
+        private static int anotherProcessId = 0;
+        /// <summary>
+        /// Returns true if another instance is found, and tries to bring a window to the front.
+        /// Otherwise it creates the named event, marking this process as the instance, and returns
+        /// false. The handle from CreateEvent is never closed, so the event lives as long as the
+        /// process.
+        /// </summary>
+        public static bool ActivateAnotherInstance(string eventName, IntPtr windowHandle)
+        {
+            IntPtr ev = OpenEvent(
+                0x1F0003, // EVENT_ALL_ACCESS 
+                false,
+                eventName
+                );
+            //probably the service is running
+            //service process is different than UI process so we cannot be better
+            if (ev != IntPtr.Zero)
+            {
+                CloseHandle(ev);
+                if (windowHandle != IntPtr.Zero)
+                {
+                    // The passed handle comes from the registry, so it may belong to a closed
+                    // window. The calls then just fail.
+                    ShowWindow(windowHandle, 1); //SW_SHOWNORMAL=1
+                    SetForegroundWindow(windowHandle);
+                    SetActiveWindow(windowHandle);
+                }
+                return true;
+            }
+            else
+            {
+                // No event was found, but another process has the same executable name. That still
+                // counts as a running instance, and its first top-level window is activated.
+                if (anotherProcessId != 0)
+                {
+                    if (anotherWindowHandle != IntPtr.Zero)
+                    {
+                        ShowWindow(anotherWindowHandle, 1); //SW_SHOWNORMAL=1
+                        SetForegroundWindow(anotherWindowHandle);
+                        SetActiveWindow(anotherWindowHandle);
+                    }
+                    return true;
+                }
+                else
+                {
+                    CreateEvent(IntPtr.Zero, 0, 0, eventName);
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs once, at the first use of the class. It records the first other process with the
+        /// same name and its first top-level window. The snapshot is not refreshed later.
+        /// </summary>
+        static OneInstance()
+        {
+            Process[] processes = Process.GetProcessesByName(GetProcessName());
+
+            foreach (Process p in processes)
+            {
+                if (p.Id != Process.GetCurrentProcess().Id)
+                {
+                    anotherProcessId = p.Id;
+                    break;
+                }
+            }
+
+            // When no other process was found, the id is 0, and windows are matched against id 0.
+            EnumWindows(new EnumProc(EnumProcCallback), anotherProcessId);
+        }
+
+        private static string GetProcessName()
+        {
+            return Path.GetFileNameWithoutExtension(Process.GetCurrentProcess().MainModule.FileName);
+        }
+
+        [DllImport("User32.dll")]
+        private static extern int SetActiveWindow(IntPtr hwnd);
+
+        [DllImport("User32.dll")]
+        private static extern int SetForegroundWindow(IntPtr hwnd);
+
+        private delegate int EnumProc(IntPtr hwnd, int lParam);
+
+        [DllImport("User32.dll")]
+        private static extern int EnumWindows(EnumProc proc, int lParam);
+
+        [DllImport("User32.dll")]
+        private static extern int GetWindowThreadProcessId(IntPtr hwnd, ref int processId);
+
+        [DllImport("User32.dll")]
+        private static extern int ShowWindow(IntPtr hwnd, int show);
+
+        [DllImport("Kernel32.dll")]
+        static extern IntPtr CreateEvent(
+           IntPtr lpEventAttributes,
+           int bManualReset,
+           int bIntialState,
+           string lpName
+           );
+
+        [DllImport("Kernel32.dll")]
+        static extern bool CloseHandle(IntPtr hObject);
+
+        [DllImport("Kernel32.dll", SetLastError = true)]
+        static extern IntPtr OpenEvent(
+           UInt32 dwDesiredAccess,
+           bool bInheritHandle,
+           string lpName
+           );
+
+        /// <summary>
+        /// Returning 0 stops EnumWindows at the first match, so only the first window found is
+        /// kept.
+        /// </summary>
+        private static int EnumProcCallback(IntPtr hwnd, int lParam)
+        {
+            int processId = 0;
+            GetWindowThreadProcessId(hwnd, ref processId);
+            if (processId == lParam)
+            {
+                // found the window
+                anotherWindowHandle = hwnd;
+                return 0; // stop enumerating
+            }
+            return 1; // continue enumeration
+        }
+    }
+}
