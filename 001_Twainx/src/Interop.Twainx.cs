@@ -339,6 +339,36 @@ namespace Twainx
 			this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container);
 		}
 
+		/// <summary>
+		/// Unadvises every sink still attached and releases the connection point, so the component
+		/// stops calling into this process.
+		/// </summary>
+		public void Finalize()
+		{
+			bool lockTaken = false;
+			try
+			{
+				System.Threading.Monitor.Enter(this, ref lockTaken);
+				if (this.m_ConnectionPoint != null)
+				{
+					foreach (Twainx.ITwainAcquirerEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+					{
+						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+					this.m_ConnectionPoint = null;
+					this.m_aEventSinkHelpers = null;
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+			finally
+			{
+				if (lockTaken) System.Threading.Monitor.Exit(this);
+			}
+		}
+
 		public void Dispose()
 		{
 			this.Finalize();
@@ -366,6 +396,18 @@ namespace Twainx
 		[System.Runtime.InteropServices.DispId(3), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime), System.Runtime.InteropServices.PreserveSig]
 		void UnregisterApplication(
 			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string lpszAppName);
+		
+		[System.Runtime.InteropServices.DispId(1)]
+		int IsLaunchedBySti { get; }
+		
+		[System.Runtime.InteropServices.DispId(4)]
+		string EventName { get; }
+		
+		[System.Runtime.InteropServices.DispId(5)]
+		string TwainName { get; }
+		
+		[System.Runtime.InteropServices.DispId(6)]
+		Twainx._tagEnumStiEvent EventType { get; }
 	}
 	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("91888D43-12A8-46CE-8C8D-99F64FFCC278"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface ITwainAcquirer
@@ -403,6 +445,39 @@ namespace Twainx
 		
 		[System.Runtime.InteropServices.DispId(25), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime), System.Runtime.InteropServices.PreserveSig]
 		int Save();
+		
+		[System.Runtime.InteropServices.DispId(1)]
+		int ShowUI { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(2)]
+		int UseFeeder { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(3)]
+		int UseDuplex { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(4)]
+		int Resolution { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(7)]
+		Twainx._tagEnumColorMode ColorMode { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(9)]
+		Twainx._TwainxFileType FileType { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(10)]
+		int JpegQuality { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(11)]
+		int MultiPage { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(13)]
+		string FileName { get; set; }
+		
+		[System.Runtime.InteropServices.DispId(18)]
+		int IsFeederSupported { get; }
+		
+		[System.Runtime.InteropServices.DispId(19)]
+		int IsDuplexSupported { get; }
 	}
 	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("7BFC564C-D527-430C-AF1F-F8B3D7FA0018"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface ITwainAcquirerEvents
@@ -433,6 +508,27 @@ namespace Twainx
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public delegate void ITwainAcquirerEvents_SinglePageFileNameEventHandler(
 		[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string lpszFileName);
+	[System.Runtime.InteropServices.ComEventInterface(typeof(Twainx.ITwainAcquirerEvents), typeof(Twainx.ITwainAcquirerEvents_EventProvider)), System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden), System.Runtime.InteropServices.ComVisible(false)]
+	public interface ITwainAcquirerEvents_Event
+	{
+		event Twainx.ITwainAcquirerEvents_PageAcquiredEventHandler PageAcquired;
+		
+		event Twainx.ITwainAcquirerEvents_ReverseDocumentStackEventHandler ReverseDocumentStack;
+		
+		event Twainx.ITwainAcquirerEvents_SinglePageFileNameEventHandler SinglePageFileName;
+	}
+	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("96F940C8-FC11-4C3D-AEE4-A2FCC8092717"), System.Runtime.InteropServices.CoClass(typeof(Twainx.StiClass))]
+	public interface Sti : Twainx.ISti
+	{
+	}
+	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("91888D43-12A8-46CE-8C8D-99F64FFCC278"), System.Runtime.InteropServices.CoClass(typeof(Twainx.TwainAcquirerClass))]
+	public interface TwainAcquirer : Twainx.ITwainAcquirer, Twainx.ITwainAcquirerEvents_Event
+	{
+	}
+	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("5AE288B3-DF1C-40AA-A846-3202100ECE16"), System.Runtime.InteropServices.CoClass(typeof(Twainx.TwainManagerClass))]
+	public interface TwainManager : Twainx.ITwainManager
+	{
+	}
 	[System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.Guid("5AE288B3-DF1C-40AA-A846-3202100ECE16"), System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch), System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface ITwainManager
 	{
@@ -476,6 +572,18 @@ namespace Twainx
 		[System.Runtime.InteropServices.DispId(3), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime), System.Runtime.InteropServices.PreserveSig]
 		public virtual extern void UnregisterApplication(
 			[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string lpszAppName);
+		
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int IsLaunchedBySti { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+		
+		[System.Runtime.InteropServices.DispId(4)]
+		public virtual extern string EventName { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+		
+		[System.Runtime.InteropServices.DispId(5)]
+		public virtual extern string TwainName { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+		
+		[System.Runtime.InteropServices.DispId(6)]
+		public virtual extern Twainx._tagEnumStiEvent EventType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
 	}
 	/// <summary>
 	/// ComSourceInterfaces lists the outgoing interface, ending in double nulls. The runtime uses
@@ -514,6 +622,39 @@ namespace Twainx
 		
 		[System.Runtime.InteropServices.DispId(25), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime), System.Runtime.InteropServices.PreserveSig]
 		public virtual extern int Save();
+		
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int ShowUI { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(2)]
+		public virtual extern int UseFeeder { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(3)]
+		public virtual extern int UseDuplex { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(4)]
+		public virtual extern int Resolution { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern Twainx._tagEnumColorMode ColorMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern Twainx._TwainxFileType FileType { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern int JpegQuality { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(11)]
+		public virtual extern int MultiPage { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(13)]
+		public virtual extern string FileName { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] set; }
+		
+		[System.Runtime.InteropServices.DispId(18)]
+		public virtual extern int IsFeederSupported { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
+		
+		[System.Runtime.InteropServices.DispId(19)]
+		public virtual extern int IsDuplexSupported { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)] get; }
 		
 		/// <summary>
 		/// These extern events are carried out by the runtime's COM event support and not by code
