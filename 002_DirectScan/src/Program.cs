@@ -85,6 +85,8 @@ namespace DirectScan
         [STAThread]
         static void Main(string[] args)
         {
+            CleanUp();
+
             Cuneiform.Cuneiform.LoadEngine();
 
             PdfNET.License.Unlock();
@@ -375,7 +377,7 @@ namespace DirectScan
                 }
                 // In mode 1, generic events the user has already accepted are stored in
                 // "EventDict", a "//"-separated list matched by exact event name.
-                if (eventt == _tagEnumStiEvent.STI_GENERIC && button != 2)
+                if (eventt == _tagEnumStiEvent.Unknown && button != 2)
                 {
 
                     string eventDict = (string)key.GetValue("EventDict", "");

@@ -8,23 +8,14 @@ using System.Xml.Serialization;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using System.ComponentModel;
-using NETCommon.ADF;
 using System.Drawing;
-using NETCommon.Imaging;
 using PdfNET.Pdfa;
-using NETCommon.OCR;
 using System.Drawing.Imaging;
 using Cuneiform;
-using NETCommon.Xml;
 using NETCommon.Variables;
 using System.IO;
-using DirectScan.Process;
-using NETCommon.Txt;
 using PdfNET;
-using NETCommon.Im;
-using NETCommon.Security;
 using System.Reflection;
-using NETCommon.TemplateLanguage;
 
 namespace DirectScan
 {
@@ -433,7 +424,7 @@ namespace DirectScan
             {
                 try
                 {
-                    RegistryKey applicationKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Examplesoft\DirectScan");
+                    RegistryKey applicationKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\MAY Computer\DirectScan");
                     ScanSettings ss = null;
 
                     try
@@ -485,6 +476,11 @@ namespace DirectScan
                     useTxt = ss.useTxt;
                     useXml = ss.useXml;
                     recognitionLanguage = ss.recognitionLanguage;
+                    showOCRPane = ss.showOCRPane;
+                    metadataTitle = ss.metadataTitle;
+                    metadataSubject = ss.metadataSubject;
+                    metadataAuthor = ss.metadataAuthor;
+                    metadataKeywords = ss.metadataKeywords;
                 }
                 catch
                 {
@@ -511,7 +507,7 @@ namespace DirectScan
 
             try
             {
-                RegistryKey applicationKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Examplesoft\DirectScan");
+                RegistryKey applicationKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\MAY Computer\DirectScan");
 
                 this.verbose = verbose;
 
@@ -1158,9 +1154,9 @@ namespace DirectScan
             val = ReplaceVar(val, "%JPEG-QUALITY%", q);
             val = ReplaceVar(val, "%JPEG-QUALITAET%", q);
             q = "";
-            // The TIFF compression token is only filled when the output format is jpeg. For every
+            // The TIFF compression token is only filled when the output format is tiff. For every
             // other format it expands to "".
-            if (outFormat == outputFormat.jpeg)
+            if (outFormat == outputFormat.tiff)
             {
                 q = ((tifCompression == tiffCompression.jpeg) ? "JPEG" : "UNCOMPRESSED");
             }

@@ -146,6 +146,8 @@ namespace Cuneiform
         /// </summary>
         private static void SplitPages(string image, string dir, List<string> pages)
         {
+            // tesseract is no Mono program: the program's backslashes would not be mapped for it.
+            image = image.Replace('\\', Path.DirectorySeparatorChar);
             byte[] magic = new byte[4];
             using (FileStream fs = File.OpenRead(image))
             {

@@ -261,9 +261,11 @@ namespace Twainx
                 ImageCodecInfo codec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
                 EncoderParameters parameters = new EncoderParameters(1);
                 parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)JpegQuality);
+                // Through a stream: libgdiplus opens paths itself, without Mono's path mapping.
                 using (Bitmap bmp = ToBitmap(pages[0]))
+                using (FileStream fs = File.Create(file))
                 {
-                    bmp.Save(file, codec, parameters);
+                    bmp.Save(fs, codec, parameters);
                 }
             }
             else
