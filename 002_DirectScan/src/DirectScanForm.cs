@@ -191,7 +191,7 @@ namespace DirectScan
         /// <summary>
         /// Scans with crtSettings and hands the written files to every plug-in.
         /// </summary>
-        private void Scan(bool duplex)
+        internal void Scan(bool duplex)
         {
             buttonScan.Enabled = false;
             toolStripMain.Enabled = false;
@@ -279,12 +279,12 @@ namespace DirectScan
 
         /// <summary>
         /// Creates one instance of each public class implementing DirectScanPlugin in the .dll
-        /// files of the Plugins folder beside the program, and lists it in the Plug-ins menu. A
+        /// files of the Plugins folder beside DirectScan.exe, and lists it in the Plug-ins menu. A
         /// file that cannot be loaded is skipped.
         /// </summary>
         private void LoadPlugins()
         {
-            string dir = Path.Combine(Application.StartupPath, "Plugins");
+            string dir = Path.Combine(Path.GetDirectoryName(new Uri(typeof(DirectScanForm).Assembly.CodeBase).LocalPath), "Plugins");
             if (Directory.Exists(dir))
             {
                 foreach (string dll in Directory.GetFiles(dir, "*.dll"))
