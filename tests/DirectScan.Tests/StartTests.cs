@@ -8,7 +8,9 @@ using Xunit;
 namespace DirectScan.Tests
 {
     /// <summary>
-    /// Starts DirectScan.exe as a user would, in a process of its own.
+    /// Starts DirectScan.exe as a user would, in a process of its own. It runs in a PID namespace
+    /// of its own: Mono names the test host "mono-sgen", as it names DirectScan's runtime, so the
+    /// single-instance check would take the test host for a running DirectScan.
     /// </summary>
     public class StartTests : ScanTestBase
     {
@@ -16,7 +18,7 @@ namespace DirectScan.Tests
 
         private void Start(params string[] args)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectScan.exe") + "\" " + string.Join(" ", args));
+            ProcessStartInfo psi = new ProcessStartInfo("unshare", "-fp --mount-proc mono \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectScan.exe") + "\" " + string.Join(" ", args));
             psi.UseShellExecute = false;
             key.Flush();
             using (Process p = Process.Start(psi))
