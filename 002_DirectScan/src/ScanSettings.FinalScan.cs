@@ -269,7 +269,6 @@ namespace DirectScan
 
             if (!multi && files.Count == 1 && !File.Exists(fileName))
             {
-                defaultCountInCaseOfOnePageOnly = true;
                 File.Move(files[0], fileName);
                 files[0] = fileName;
             }
