@@ -64,15 +64,11 @@ namespace DirectScan
         internal void LoadSettings(ToolStripComboBox combo, bool showErrors)
         {
             combo.Items.Clear();
-            string[] files = Directory.GetFiles(settingsFolder);
-            Array.Sort(files);
-            foreach (string f in files)
+            // The automation object's listing of the Settings folder gives the same names.
+            ScanSettings list = new ScanSettings();
+            for (int i = 0; i < list.GetProfileCount(); i++)
             {
-                string name = Path.GetFileNameWithoutExtension(f);
-                if (name.Length > 0 && Path.GetExtension(f).ToUpper() == ".XML")
-                {
-                    combo.Items.Add(name);
-                }
+                combo.Items.Add(list.GetProfileName(i));
             }
 
             XmlSerializer xs = new XmlSerializer(typeof(ScanSettings));
