@@ -169,6 +169,13 @@ namespace DirectScan
             using (SettingsForm sf = new SettingsForm(this))
             {
                 sf.appReg = appReg;
+                // The dialog opens where it was last left (SettingsForm stores its position on every move).
+                object x = appReg.GetValue("Last edit position X"), y = appReg.GetValue("Last edit position Y");
+                if (x != null && y != null)
+                {
+                    sf.StartPosition = FormStartPosition.Manual;
+                    sf.Location = new System.Drawing.Point((int)x, (int)y);
+                }
                 sf.ShowDialog(this);
             }
             ReloadProfiles();

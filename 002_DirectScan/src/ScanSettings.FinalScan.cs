@@ -28,6 +28,10 @@ namespace DirectScan
             originalMultiPageFormat = mpFormat;
             originalBWRes = bwResolution;
             originalColorRes = colorResolution;
+            // The demo (licence refused) neither recognizes text nor zips, whatever the profile asks.
+            bool savedOCR = useOCR, savedZip = zip;
+            useOCR &= !Program.test;
+            zip &= !Program.test;
             try
             {
                 dt = DateTime.Now;
@@ -56,7 +60,8 @@ namespace DirectScan
                 }
                 FindUserInputAndCounter(fName, appReg);
 
-                string output = ChangeFile(GetOutputFileName(appReg, dt));
+                // One form of the path (GetOutputFileName joins with "\\"), for the zip entries and whoever gets the files.
+                string output = Path.GetFullPath(ChangeFile(GetOutputFileName(appReg, dt)));
                 originalFolder = Path.GetDirectoryName(output);
                 originalFileName = output;
                 Directory.CreateDirectory(originalFolder);
@@ -127,9 +132,10 @@ namespace DirectScan
                 // Restored before the descriptor is written, so it describes the profile's output.
                 outFormat = originalFormat;
                 List<string> written = new List<string>(files);
-                if (drdTemplate.Length > 0)
+                // A template that is missing by now counts as none.
+                string drdFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DirectScan\\DRD\\" + drdTemplate + ".xml";
+                if (drdTemplate.Length > 0 && File.Exists(drdFile))
                 {
-                    string drdFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DirectScan\\DRD\\" + drdTemplate + ".xml";
                     DRDTemplate template;
                     using (TextReader tr = new StreamReader(drdFile))
                     {
@@ -138,7 +144,8 @@ namespace DirectScan
                     foreach (string file in files)
                     {
                         string drd = Path.ChangeExtension(file, ".drd");
-                        WriteDRD(drd, template, file, cnt, appReg, dt);
+                        // Each descriptor counts its own file's pages: one each for one-file-per-page output.
+                        WriteDRD(drd, template, file, files.Count == 1 ? cnt : 1, appReg, dt);
                         written.Add(drd);
                     }
                 }
@@ -156,7 +163,7 @@ namespace DirectScan
                         za.FilesToCompress.Add(new ZipArchiveFileCompress(file));
                     }
                     string zipFile = Path.ChangeExtension(output, ".zip");
-                    za.Zip(zipFile, originalFolder + "\\");
+                    za.Zip(zipFile, originalFolder + Path.DirectorySeparatorChar);
                     foreach (string file in written)
                     {
                         File.Delete(file);
@@ -177,6 +184,8 @@ namespace DirectScan
                 mpFormat = originalMultiPageFormat;
                 bwResolution = originalBWRes;
                 colorResolution = originalColorRes;
+                useOCR = savedOCR;
+                zip = savedZip;
                 dstFolder = savedFolder;
                 foreach (string tmp in temps)
                 {
@@ -267,8 +276,10 @@ namespace DirectScan
             }
             acq.ClearResultFiles(0);
 
-            if (!multi && files.Count == 1 && !File.Exists(fileName))
+            if (!multi && files.Count == 1)
             {
+                // ChangeFile has already decided that this name is to be written.
+                File.Delete(fileName);
                 File.Move(files[0], fileName);
                 files[0] = fileName;
             }

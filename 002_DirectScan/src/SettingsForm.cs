@@ -277,6 +277,11 @@ namespace DirectScan
             comboBoxColorRes.Text = crtSettings.ColorResolution.ToString();
             qualityUpDown.Value = crtSettings.JpegQuality;
 
+            radioButtonTiff.Checked = crtSettings.OutputFormat == outputFormat.tiff;
+            radioButtonJpeg.Checked = crtSettings.OutputFormat == outputFormat.jpeg;
+            radioButtonPdf.Checked = crtSettings.OutputFormat == outputFormat.pdf;
+            radioButtonPdfA.Checked = crtSettings.OutputFormat == outputFormat.pdfa;
+
             radioButtonSingle.Checked = crtSettings.MultipageFormat == multipageFormat.singlePage;
             radioButtonMulti.Checked = crtSettings.MultipageFormat == multipageFormat.multiPage;
 
@@ -295,10 +300,6 @@ namespace DirectScan
             checkBoxSubfolder.Checked = crtSettings.UseSubfolders;
             listViewSubfolders.Items.Clear();
 
-            radioButtonTiff.Checked = crtSettings.OutputFormat == outputFormat.tiff;
-            radioButtonJpeg.Checked = crtSettings.OutputFormat == outputFormat.jpeg;
-            radioButtonPdf.Checked = crtSettings.OutputFormat == outputFormat.pdf;
-            radioButtonPdfA.Checked = crtSettings.OutputFormat == outputFormat.pdfa;
             checkBoxZip.Checked = crtSettings.Zip;
 
             subfDef.Text = "";

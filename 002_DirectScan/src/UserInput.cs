@@ -18,7 +18,6 @@ namespace DirectScan
         {
             RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\MAY Computer\\DirectScan");
             key.SetValue("UserInput", DialogResult == DialogResult.OK ? textBoxInput.Text : "");
-            key.Close();
         }
 
         protected override void Dispose(bool disposing)

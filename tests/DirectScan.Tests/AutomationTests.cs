@@ -34,7 +34,7 @@ namespace DirectScan.Tests
             _ScanSettings auto = new ScanSettings();
 
             Assert.True(auto.LoadProfile(prefix));
-            Assert.Equal(dir + "\\Scan.pdf", auto.Scan(false, false));
+            Assert.Equal(Path.Combine(dir, "Scan.pdf"), auto.Scan(false, false));
 
             using (var doc = PdfReader.Open(Path.Combine(dir, "Scan.pdf"), PdfDocumentOpenMode.Import))
             {

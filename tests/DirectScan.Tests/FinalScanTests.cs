@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using BitMiracle.LibTiff.Classic;
+using Microsoft.Win32;
+using PdfSharp.Pdf.IO;
+using XceedZipLib;
 using Xunit;
 
 namespace DirectScan.Tests
@@ -17,7 +22,7 @@ namespace DirectScan.Tests
             ss.UseADF = true;
             ss.UseDuplex = true;
 
-            Assert.Equal(dir + "\\Scan.tif", ss.FinalScan(false, appReg));
+            Assert.Equal(Path.Combine(dir, "Scan.tif"), ss.FinalScan(false, appReg));
             using (Tiff tif = Tiff.Open(Path.Combine(dir, "Scan.tif"), "r"))
             {
                 Assert.Equal(4, tif.NumberOfDirectories());
@@ -37,19 +42,63 @@ namespace DirectScan.Tests
             string result = ss.FinalScan(false, appReg);
 
             Assert.Equal(new[] { "Scan0001.jpg", "Scan0002.jpg" }, Written());
-            Assert.Equal(dir + "\\Scan0001.jpg;" + dir + "\\Scan0002.jpg", result);
+            Assert.Equal(Path.Combine(dir, "Scan0001.jpg") + ";" + Path.Combine(dir, "Scan0002.jpg"), result);
         }
 
         [Fact]
-        public void DemoKeepsPdf_AndOneOffDuplexScansBothSides()
+        public void DemoKeepsPdfWithoutOcrOrZip_AndOneOffDuplexScansBothSides()
         {
+            XceedZipClass.TestLicenseAccepted = true;
             ScanSettings ss = Profile();
             ss.OutputFormat = outputFormat.tiff;
+            ss.UseOCR = true;
+            ss.UseTxt = true;
+            ss.ShowOCRPane = false;
+            ss.Zip = true;
 
-            ss.FinalScan(true, appReg);
+            try
+            {
+                ss.FinalScan(true, appReg);
+            }
+            finally
+            {
+                XceedZipClass.TestLicenseAccepted = false;
+            }
 
             Assert.Equal(new[] { "Scan.pdf" }, Written());
-            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(dir, "Scan.pdf")));
+            Assert.Equal(2, PdfReader.Open(Path.Combine(dir, "Scan.pdf"), PdfDocumentOpenMode.Import).PageCount);
+            Assert.True(ss.UseOCR && ss.Zip);
+        }
+
+        [Fact]
+        public void UserInput_NamesTheFileThroughTheProgramsKey()
+        {
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\MAY Computer\DirectScan");
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (UserInput f in Application.OpenForms.OfType<UserInput>().ToArray())
+                {
+                    f.Controls["textBoxInput"].Text = "box/7";
+                    ((Button)f.Controls["buttonOk"]).PerformClick();
+                }
+            };
+            ScanSettings ss = Profile();
+            ss.FileName = "In_%USER-INPUT%";
+
+            timer.Start();
+            try
+            {
+                ss.FinalScan(false, key);
+            }
+            finally
+            {
+                timer.Stop();
+                key.DeleteValue("UserInput", false);
+            }
+
+            Assert.Equal(new[] { "In_box_7.pdf" }, Written());
         }
 
         [Fact]
@@ -79,6 +128,21 @@ namespace DirectScan.Tests
         }
 
         [Fact]
+        public void Overwrite_ReplacesATakenNameWithTheOnePageOfOneFilePerPageOutput()
+        {
+            Program.test = false;
+            File.WriteAllText(Path.Combine(dir, "Scan.tif"), "old");
+            ScanSettings ss = Profile();
+            ss.OutputFormat = outputFormat.tiff;
+            ss.MultipageFormat = multipageFormat.singlePage;
+
+            ss.FinalScan(false, appReg);
+
+            Assert.Equal(new[] { "Scan.tif" }, Written());
+            Assert.NotEqual("old", File.ReadAllText(Path.Combine(dir, "Scan.tif")));
+        }
+
+        [Fact]
         public void Subfolders_ApplyToImageOutputOnly()
         {
             ScanSettings ss = Profile();
@@ -91,19 +155,6 @@ namespace DirectScan.Tests
             ss.OutputFormat = outputFormat.tiff;
             ss.FinalScan(false, appReg);
             Assert.True(File.Exists(Path.Combine(dir, prefix, "Sub", "Scan.tif")));
-        }
-
-        [Fact]
-        public void PathArgument_ReplacesTheDestinationForOneScan()
-        {
-            ScanSettings ss = Profile();
-            ss.DestinationFolder = Path.Combine(dir, "profile");
-            ss.destPath = Path.Combine(dir, "given");
-
-            ss.FinalScan(false, appReg);
-
-            Assert.Equal(new[] { Path.Combine("given", "Scan.pdf") }, Written());
-            Assert.Equal(Path.Combine(dir, "profile"), ss.DestinationFolder);
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace DirectScan.Tests
                 form.Scan(false);
             }
 
-            Assert.Equal(new[] { dir + "\\Scan.pdf" }, File.ReadAllLines(log));
+            Assert.Equal(new[] { Path.Combine(dir, "Scan.pdf") }, File.ReadAllLines(log));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace DirectScan.Tests
         }
 
         [Fact]
-        public void DescriptorExpandsTheTemplateForEachFile()
+        public void DescriptorExpandsTheTemplateForEachFile_WithThatFilesPageCount()
         {
             Program.test = false;
             DRDTemplate template = new DRDTemplate();
@@ -52,6 +52,9 @@ namespace DirectScan.Tests
             try
             {
                 ss.FinalScan(false, appReg);
+                ss.MultipageFormat = multipageFormat.singlePage;
+                ss.FileName = "Page";
+                ss.FinalScan(false, appReg);
             }
             finally
             {
@@ -63,7 +66,20 @@ namespace DirectScan.Tests
             Assert.Contains("RESOLUTION=150", drd);
             Assert.Contains("TIFF-COMPRESSION=UNCOMPRESSED", drd);
             Assert.Contains("PAGES-COUNT=2", drd);
+            Assert.Contains("MULTIPAGE=Yes", drd);
             Assert.Contains("PROFILE-NAME=" + prefix, drd);
+            foreach (string page in new[] { "Page0001.drd", "Page0002.drd" })
+            {
+                drd = File.ReadAllText(Path.Combine(dir, page));
+                Assert.Contains("PAGES-COUNT=1", drd);
+                Assert.Contains("MULTIPAGE=No", drd);
+            }
+
+            // A template deleted after the profile chose it counts as none: the scan writes no descriptor.
+            ss.FileName = "NoTemplate";
+            ss.FinalScan(false, appReg);
+            Assert.True(File.Exists(Path.Combine(dir, "NoTemplate0001.tif")));
+            Assert.False(File.Exists(Path.Combine(dir, "NoTemplate0001.drd")));
         }
 
         [Fact]
@@ -94,12 +110,12 @@ namespace DirectScan.Tests
             string result = ss.FinalScan(false, appReg);
 
             Assert.Equal(new[] { "Scan.pdf", "Scan.txt" }, Written());
-            Assert.Equal(dir + "\\Scan.pdf;" + dir + "\\Scan.txt", result);
+            Assert.Equal(Path.Combine(dir, "Scan.pdf") + ";" + Path.Combine(dir, "Scan.txt"), result);
             Assert.Contains("Invoice 1001", File.ReadAllText(Path.Combine(dir, "Scan.txt")));
         }
 
         [Fact]
-        public void ZipReplacesTheWrittenFiles()
+        public void ZipReplacesTheWrittenFiles_NamedRelativeToTheOutputFolder()
         {
             Program.test = false;
             XceedZipClass.TestLicenseAccepted = true;
@@ -107,18 +123,21 @@ namespace DirectScan.Tests
             ss.OutputFormat = outputFormat.jpeg;
             ss.UseADF = true;
             ss.Zip = true;
+            ss.UseSubfolders = true;
+            ss.SubfoldersDefinition = new[] { "Z3", "x" };
+            string zipFile = Path.Combine(dir, "Z3", "x", "Scan.zip");
 
             try
             {
-                Assert.Equal(dir + "\\Scan.zip", ss.FinalScan(false, appReg));
+                Assert.Equal(zipFile, ss.FinalScan(false, appReg));
             }
             finally
             {
                 XceedZipClass.TestLicenseAccepted = false;
             }
 
-            Assert.Equal(new[] { "Scan.zip" }, Written());
-            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "Scan.zip")))
+            Assert.Equal(new[] { Path.Combine("Z3", "x", "Scan.zip") }, Written());
+            using (ZipArchive zip = ZipFile.OpenRead(zipFile))
             {
                 Assert.Equal(new[] { "Scan0001.jpg", "Scan0002.jpg" }, zip.Entries.Select(e => e.FullName).ToArray());
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -32,9 +33,17 @@ namespace DirectScan.Tests
             base.Dispose();
         }
 
-        private static T Get<T>(SettingsForm sf, string field)
+        private static T Get<T>(Form form, string field)
         {
-            return (T)typeof(SettingsForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sf);
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static ScanSettings Read(string file)
+        {
+            using (TextReader r = new StreamReader(file))
+            {
+                return (ScanSettings)new XmlSerializer(typeof(ScanSettings)).Deserialize(r);
+            }
         }
 
         /// <summary>
@@ -59,7 +68,7 @@ namespace DirectScan.Tests
             using (DirectScanForm main = new DirectScanForm(false, "en"))
             using (SettingsForm sf = new SettingsForm(main))
             {
-                sf.appReg = appReg;
+                sf.appReg = key;
                 sf.Show();
                 edit(sf);
                 Get<Button>(sf, "btOk").PerformClick();
@@ -80,16 +89,59 @@ namespace DirectScan.Tests
                 Get<ComboBox>(sf, "comboDate").SelectedIndex = 0;
             }));
 
-            ScanSettings ss;
-            using (TextReader r = new StreamReader(file))
-            {
-                ss = (ScanSettings)new XmlSerializer(typeof(ScanSettings)).Deserialize(r);
-            }
+            ScanSettings ss = Read(file);
             Assert.Equal(600, ss.BWResolution);
             Assert.Equal("Invoice_%COUNTER%", ss.FileName);
             Assert.Equal(overwriteOption.counter, ss.OverwriteOption);
             Assert.Equal("YYYYMMDD", ss.DateFormat);
             Assert.Equal(dir, ss.DestinationFolder);
+        }
+
+        [Fact]
+        public void SwitchingFromAJpegColourProfile_KeepsTheNextProfilesPagesAndColour()
+        {
+            Program.test = false;
+            ScanSettings jpeg = Profile();
+            jpeg.OutputFormat = outputFormat.jpeg;
+            jpeg.ColorFormat = colorFormat.color;
+            jpeg.MultipageFormat = multipageFormat.singlePage;
+            Save(jpeg, prefix);
+            ScanSettings pdf = Profile();
+            pdf.ColorFormat = colorFormat.bw;
+            string next = Save(pdf, prefix + "b");
+
+            Assert.Empty(EditAndSave(sf => Get<ToolStripComboBox>(sf, "toolStripComboBoxEdSettings").SelectedItem = prefix + "b"));
+
+            pdf = Read(next);
+            Assert.Equal(multipageFormat.multiPage, pdf.MultipageFormat);
+            Assert.Equal(colorFormat.bw, pdf.ColorFormat);
+        }
+
+        [Fact]
+        public void EditProfiles_OpensTheDialogWhereItWasLastLeft()
+        {
+            key.SetValue("Last edit position X", 123);
+            key.SetValue("Last edit position Y", 45);
+            Point? at = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (SettingsForm f in Application.OpenForms.OfType<SettingsForm>().ToArray())
+                {
+                    at = f.Location;
+                    f.Close();
+                }
+            };
+
+            timer.Start();
+            using (DirectScanForm main = new DirectScanForm(false, "en"))
+            {
+                Get<ToolStripButton>(main, "toolStripButtonEdit").PerformClick();
+            }
+            timer.Stop();
+
+            Assert.Equal(new Point(123, 45), at);
         }
 
         [Theory]

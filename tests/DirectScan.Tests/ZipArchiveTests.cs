@@ -60,7 +60,8 @@ namespace DirectScan.Tests
             var zip = new Documents.Compression.Zip.ZipArchive();
             zip.FilesToCompress.Add(new ZipArchiveFileCompress(Path.Combine(this.dir, "a.txt")));
 
-            Assert.Throws<ZipArchiveException>(() => zip.Zip(Path.Combine(this.dir, "out.zip"), this.dir));
+            var ex = Assert.Throws<ZipArchiveException>(() => zip.Zip(Path.Combine(this.dir, "out.zip"), this.dir));
+            Assert.Equal("The zip component could not be initialized.", ex.Message);
             Assert.False(File.Exists(Path.Combine(this.dir, "out.zip")));
         }
     }
