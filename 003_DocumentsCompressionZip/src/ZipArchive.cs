@@ -46,10 +46,14 @@ namespace Documents.Compression.Zip {
                     fileName = file.FileName;
                     // A null base path skips the stripping here.
                     if (basePath != "" && basePath != null && basePath != string.Empty) {
-                        // Every occurrence of the base path is removed, not just a leading one,
-                        // and then backslashes are trimmed from both ends, so "C:\Docs\a.txt" with
-                        // base "C:\Docs" becomes "a.txt".
-                        fileName = fileName.Replace(basePath, "").Trim(new char[] { '\\' });
+                        // Only a leading base folder is removed, in any letter case and only up to a
+                        // separator, and then backslashes are trimmed from both ends, so
+                        // "C:\Docs\a.txt" with base "C:\Docs" becomes "a.txt" and "C:\Docs2\a.txt" stays.
+                        string dir = basePath.TrimEnd('\\', '/');
+                        if (fileName.Length > dir.Length && fileName.StartsWith(dir, StringComparison.OrdinalIgnoreCase)
+                            && (fileName[dir.Length] == '\\' || fileName[dir.Length] == '/')) {
+                            fileName = fileName.Substring(dir.Length + 1).Trim(new char[] { '\\' });
+                        }
                     }
 
                     // Each entry is added with a trailing "|" separator.
