@@ -7,8 +7,8 @@ using System.IO;
 namespace DirectScan
 {
     /// <summary>
-    /// Single-instance detection. It uses a named kernel event, and falls back to a same-named
-    /// process found when the class is first used.
+    /// Single-instance detection. It uses a named kernel event, and falls back to an earlier
+    /// process of the same program found when the class is first used.
     /// </summary>
     internal static class OneInstance
     {
@@ -44,7 +44,7 @@ namespace DirectScan
             }
             else
             {
-                // No event was found, but another process has the same executable name. That still
+                // No event was found, but an earlier process of the same program runs. That still
                 // counts as a running instance, and its first top-level window is activated.
                 if (anotherProcessId != 0)
                 {
@@ -65,19 +65,31 @@ namespace DirectScan
         }
 
         /// <summary>
-        /// Runs once, at the first use of the class. It records the first other process with the
-        /// same name and its first top-level window. The snapshot is not refreshed later.
+        /// Runs once, at the first use of the class. It records the first other process of the same
+        /// program that started earlier, and its first top-level window. The snapshot is not
+        /// refreshed later.
         /// </summary>
         static OneInstance()
         {
             Process[] processes = Process.GetProcessesByName(GetProcessName());
 
+            Process current = Process.GetCurrentProcess();
             foreach (Process p in processes)
             {
-                if (p.Id != Process.GetCurrentProcess().Id)
+                // Only an earlier start of the same program file counts, so two starts at the same
+                // moment do not both give way, and another program with the same file name is not
+                // taken for an instance. A process that cannot be read does not count.
+                try
                 {
-                    anotherProcessId = p.Id;
-                    break;
+                    if (p.Id != current.Id && p.StartTime < current.StartTime
+                        && string.Equals(p.MainModule.FileName, current.MainModule.FileName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        anotherProcessId = p.Id;
+                        break;
+                    }
+                }
+                catch
+                {
                 }
             }
 

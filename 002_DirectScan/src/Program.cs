@@ -432,8 +432,8 @@ namespace DirectScan
                     sPath += "\\DirectScan\\Settings";
                     // Files are sorted by name so the candidate list is in a stable order. Every
                     // .xml file that fails to deserialize is skipped silently. A missing Settings
-                    // folder throws here and is not caught.
-                    string[] files = Directory.GetFiles(sPath);
+                    // folder holds no profile.
+                    string[] files = Directory.Exists(sPath) ? Directory.GetFiles(sPath) : new string[0];
                     Array.Sort(files);
                     List<String> profiles = new List<string>();
                     for (int i = 0; i < files.Length; i++)
@@ -449,11 +449,11 @@ namespace DirectScan
                             try
                             {
                                 XmlSerializer s = new XmlSerializer(typeof(ScanSettings));
-                                // The reader is closed only on success. If deserializing throws,
-                                // the file stays open until finalization.
-                                TextReader r = new StreamReader(files[i]);
-                                ScanSettings myScanSetting = (ScanSettings)s.Deserialize(r);
-                                r.Close();
+                                ScanSettings myScanSetting;
+                                using (TextReader r = new StreamReader(files[i]))
+                                {
+                                    myScanSetting = (ScanSettings)s.Deserialize(r);
+                                }
                                 // The profile name always comes from the file name, not from the
                                 // stored XML.
                                 myScanSetting.settingName = Path.GetFileNameWithoutExtension(files[i]);
@@ -624,10 +624,11 @@ namespace DirectScan
                             TwainManager twm = new TwainManagerClass();
                             ScanSettings myScanSetting = new ScanSettings();
                             XmlSerializer s = new XmlSerializer(typeof(ScanSettings));
-                            TextReader r = new StreamReader(sourceFile);
-                            myScanSetting = (ScanSettings)s.Deserialize(r);
+                            using (TextReader r = new StreamReader(sourceFile))
+                            {
+                                myScanSetting = (ScanSettings)s.Deserialize(r);
+                            }
                             myScanSetting.verbose = verbose;
-                            r.Close();
                             myScanSetting.twm = twm;
                             myScanSetting.settingName = startProfile;
                             if (scanpath.Length > 0)

@@ -433,9 +433,10 @@ namespace DirectScan
                         // it, so runtime state (twm, counter, UI labels) survives a profile
                         // change.
                         XmlSerializer xs = new XmlSerializer(typeof(ScanSettings));
-                        TextReader tr = new StreamReader(fn);
-                        ss = (ScanSettings)xs.Deserialize(tr);
-                        tr.Close();
+                        using (TextReader tr = new StreamReader(fn))
+                        {
+                            ss = (ScanSettings)xs.Deserialize(tr);
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -824,8 +825,10 @@ namespace DirectScan
 
                 if (idx >= 0)
                 {
-                    UserInput f = new UserInput();
-                    f.ShowDialog();
+                    using (UserInput f = new UserInput())
+                    {
+                        f.ShowDialog();
+                    }
 
                     // The user input is read back from the registry value "UserInput" rather than
                     // from the dialog object, so it is that value which ends up in names and
@@ -864,11 +867,13 @@ namespace DirectScan
                 {
                     if (MessageBox.Show(Texts.String45, Texts.String29, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     {
-                        SaveFileDialog sf = new SaveFileDialog();
-                        sf.FileName = path;
-                        if (sf.ShowDialog() == DialogResult.OK)
+                        using (SaveFileDialog sf = new SaveFileDialog())
                         {
-                            path = sf.FileName;
+                            sf.FileName = path;
+                            if (sf.ShowDialog() == DialogResult.OK)
+                            {
+                                path = sf.FileName;
+                            }
                         }
                     }
                     else
@@ -910,7 +915,7 @@ namespace DirectScan
             public ProgressLabel()
                 : base()
             {
-                progressColor = System.Drawing.Color.CornflowerBlue;
+                ProgressColor = System.Drawing.Color.CornflowerBlue;
                 
             }
 
@@ -964,15 +969,20 @@ namespace DirectScan
                 r.Width = (perc * r.Width / 100);
                 if (r.Width > 0 && r.Height > 2)
                 {
-                    Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(r, baseColor, progressColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal);
-                    e.Graphics.FillRectangle(b, r);
+                    using (Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(r, baseColor, progressColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal))
+                    {
+                        e.Graphics.FillRectangle(b, r);
+                    }
 
                     if (perc == 100)
                     {
-                        StringFormat sf = new StringFormat();
-                        sf.Alignment = StringAlignment.Center;
-                        sf.LineAlignment = StringAlignment.Center;
-                        e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), this.ClientRectangle, sf);
+                        using (StringFormat sf = new StringFormat())
+                        using (SolidBrush tb = new SolidBrush(this.ForeColor))
+                        {
+                            sf.Alignment = StringAlignment.Center;
+                            sf.LineAlignment = StringAlignment.Center;
+                            e.Graphics.DrawString(this.Text, this.Font, tb, this.ClientRectangle, sf);
+                        }
                     }
                 }
             }

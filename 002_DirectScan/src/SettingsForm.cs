@@ -243,8 +243,9 @@ namespace DirectScan
 
         protected override void OnPaint( PaintEventArgs e )
         {
-            e.Graphics.FillRectangle( new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
-                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ), this.ClientRectangle );
+            using ( Brush b = new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
+                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ) )
+                e.Graphics.FillRectangle( b, this.ClientRectangle );
         }
         // transfer local settings to controls
 
@@ -1206,7 +1207,10 @@ namespace DirectScan
             // is set to true at the end, once the file exists.
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1245,7 +1249,10 @@ namespace DirectScan
             crtSettings.settingName = textBoxName.Text = parentForm.GetName( parentForm.settingsFolder, Texts.String40 + textBoxName.Text, "xml" );
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1408,7 +1415,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.color;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1446,7 +1456,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.bw;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1484,7 +1497,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.grayScale;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1522,7 +1538,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.color;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1560,7 +1579,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.bw;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1598,7 +1620,10 @@ namespace DirectScan
             crtSettings.ColorFormat = colorFormat.grayScale;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1639,7 +1664,10 @@ namespace DirectScan
             crtSettings.MultipageFormat = multipageFormat.singlePage;
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1679,7 +1707,10 @@ namespace DirectScan
 
             editing = false;
             ShowValues();
-            SaveSettings();
+            if ( !SaveSettings() )
+            {
+                return;
+            }
             appReg.SetValue( "Last used", crtSettings.settingName );
             try
             {
@@ -1700,29 +1731,34 @@ namespace DirectScan
 
         private void settingsTabControl_DrawItem( object sender, DrawItemEventArgs e )
         {
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Center;
-            sf.LineAlignment = StringAlignment.Center;
-            e.Graphics.DrawString( settingsTabControl.TabPages[e.Index].Text.Trim(), settingsTabControl.Font,
-                Brushes.DarkBlue, e.Bounds, sf );
+            using ( StringFormat sf = new StringFormat() )
+            {
+                sf.Alignment = StringAlignment.Center;
+                sf.LineAlignment = StringAlignment.Center;
+                e.Graphics.DrawString( settingsTabControl.TabPages[e.Index].Text.Trim(), settingsTabControl.Font,
+                    Brushes.DarkBlue, e.Bounds, sf );
+            }
         }
 
         private void outputTab_Paint( object sender, PaintEventArgs e )
         {
-            e.Graphics.FillRectangle( new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
-                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ), this.ClientRectangle );
+            using ( Brush b = new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
+                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ) )
+                e.Graphics.FillRectangle( b, this.ClientRectangle );
         }
 
         private void destinationTab_Paint( object sender, PaintEventArgs e )
         {
-            e.Graphics.FillRectangle( new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
-                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ), this.ClientRectangle );
+            using ( Brush b = new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
+                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ) )
+                e.Graphics.FillRectangle( b, this.ClientRectangle );
         }
 
         private void DRDTab_Paint( object sender, PaintEventArgs e )
         {
-            e.Graphics.FillRectangle( new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
-                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ), this.ClientRectangle );
+            using ( Brush b = new System.Drawing.Drawing2D.LinearGradientBrush( this.ClientRectangle, SystemColors.Window,
+                this.BackColor, System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal ) )
+                e.Graphics.FillRectangle( b, this.ClientRectangle );
         }
         #endregion
 

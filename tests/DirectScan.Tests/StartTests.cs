@@ -27,6 +27,38 @@ namespace DirectScan.Tests
             }
         }
 
+        /// <summary>
+        /// Starts DirectScan.exe once for each argument line, all at once, with its per-user folders
+        /// in an empty folder, and counts the starts still running ten seconds later (a window or a
+        /// question waiting); the namespace, and every start in it, ends then.
+        /// </summary>
+        private int Running(params string[] starts)
+        {
+            string line = "";
+            foreach (string args in starts)
+            {
+                line += "mono $0 " + args + " & ";
+            }
+            ProcessStartInfo psi = new ProcessStartInfo("unshare", "-fp --mount-proc sh -c \"" + line + "sleep 10; pgrep -c mono\" " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectScan.exe"));
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Directory.CreateDirectory(Path.Combine(dir, "config")).FullName;
+            key.Flush();
+            using (Process p = Process.Start(psi))
+            {
+                string count = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(120000));
+                return int.Parse(count.Trim());
+            }
+        }
+
+        [Fact]
+        public void StartAndScannerButtonAtOnce_TheStartStaysTheInstance()
+        {
+            // The button start waits for the user to pick the TWAIN source of a new device.
+            Assert.Equal(2, Running("", "/StiDevice:New" + prefix + " /StiEvent:{A6C5A715-8C6E-11D2-977A-0000F87A926F}"));
+        }
+
         [Fact]
         public void CommandLine_ScansTheProfileIntoThePathGiven()
         {
@@ -53,6 +85,8 @@ namespace DirectScan.Tests
             try
             {
                 Start("/StiDevice:Dev" + prefix, "/StiEvent:{A6C5A715-8C6E-11D2-977A-0000F87A926F}");
+                // Without a Settings folder there is no profile to match: the start asks the user.
+                Assert.Equal(1, Running("/StiDevice:Dev" + prefix + " /StiEvent:{A6C5A715-8C6E-11D2-977A-0000F87A926F}"));
             }
             finally
             {

@@ -118,7 +118,6 @@ namespace DirectScan.InternalControls
 
         /// <summary>
         /// Only the background comes from the base class; the frame, image and text are drawn here.
-        /// The brushes and StringFormat created here are not disposed.
         /// </summary>
         protected override void OnPaint(PaintEventArgs pevent)
         {
@@ -126,7 +125,7 @@ namespace DirectScan.InternalControls
             int mod = 0;
             if (pressed)
             {
-                pevent.Graphics.FillRectangle(new SolidBrush(SystemColors.ButtonHighlight), this.ClientRectangle);
+                using (SolidBrush b = new SolidBrush(SystemColors.ButtonHighlight)) pevent.Graphics.FillRectangle(b, this.ClientRectangle);
                 ControlPaint.DrawBorder3D(pevent.Graphics, this.ClientRectangle, Border3DStyle.SunkenInner);
             }
             else if (this.cursor)
@@ -217,17 +216,19 @@ namespace DirectScan.InternalControls
 
             if (!textRectangle.IsEmpty)
             {
-                StringFormat sf = new StringFormat();
-                sf.Alignment = StringAlignment.Center;
-                sf.LineAlignment = StringAlignment.Center;
-                // Text colour follows only Enabled. Grayed dims the image alone.
-                if (this.Enabled)
+                using (StringFormat sf = new StringFormat())
                 {
-                    pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), textRectangle, sf);
-                }
-                else
-                {
-                    pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(SystemColors.GrayText), textRectangle, sf);
+                    sf.Alignment = StringAlignment.Center;
+                    sf.LineAlignment = StringAlignment.Center;
+                    // Text colour follows only Enabled. Grayed dims the image alone.
+                    if (this.Enabled)
+                    {
+                        using (SolidBrush b = new SolidBrush(this.ForeColor)) pevent.Graphics.DrawString(this.Text, this.Font, b, textRectangle, sf);
+                    }
+                    else
+                    {
+                        using (SolidBrush b = new SolidBrush(SystemColors.GrayText)) pevent.Graphics.DrawString(this.Text, this.Font, b, textRectangle, sf);
+                    }
                 }
             }
         }
@@ -405,7 +406,7 @@ namespace DirectScan.InternalControls
             if (!useGradient)
             {
                 Color c = Color.FromArgb((this.BackColor.R + gradientColor.R) / 2, (this.BackColor.G + gradientColor.G) / 2, (this.BackColor.B + gradientColor.B) / 2);
-                e.Graphics.FillRectangle(new SolidBrush(c), this.ClientRectangle);
+                using (SolidBrush b = new SolidBrush(c)) e.Graphics.FillRectangle(b, this.ClientRectangle);
             }
             else
             {
@@ -413,11 +414,11 @@ namespace DirectScan.InternalControls
                 // the longer side. A zero-size client area makes the brush constructor throw.
                 if (shortGradient)
                 {
-                    e.Graphics.FillRectangle(new LinearGradientBrush(this.ClientRectangle, this.BackColor, GradientColor, this.ClientRectangle.Width < this.ClientRectangle.Height ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical), this.ClientRectangle);
+                    using (LinearGradientBrush b = new LinearGradientBrush(this.ClientRectangle, this.BackColor, GradientColor, this.ClientRectangle.Width < this.ClientRectangle.Height ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical)) e.Graphics.FillRectangle(b, this.ClientRectangle);
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new LinearGradientBrush(this.ClientRectangle, this.BackColor, GradientColor, this.ClientRectangle.Width > this.ClientRectangle.Height ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical), this.ClientRectangle);
+                    using (LinearGradientBrush b = new LinearGradientBrush(this.ClientRectangle, this.BackColor, GradientColor, this.ClientRectangle.Width > this.ClientRectangle.Height ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical)) e.Graphics.FillRectangle(b, this.ClientRectangle);
                 }
             }
         }
