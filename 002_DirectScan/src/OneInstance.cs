@@ -45,7 +45,7 @@ namespace DirectScan
             else
             {
                 // No event was found, but an earlier process of the same program runs. That still
-                // counts as a running instance, and its first top-level window is activated.
+                // counts as a running instance, and its first visible top-level window is activated.
                 if (anotherProcessId != 0)
                 {
                     if (anotherWindowHandle != IntPtr.Zero)
@@ -66,7 +66,7 @@ namespace DirectScan
 
         /// <summary>
         /// Runs once, at the first use of the class. It records the first other process of the same
-        /// program that started earlier, and its first top-level window. The snapshot is not
+        /// program that started earlier, and its first visible top-level window. The snapshot is not
         /// refreshed later.
         /// </summary>
         static OneInstance()
@@ -119,6 +119,9 @@ namespace DirectScan
         [DllImport("User32.dll")]
         private static extern int ShowWindow(IntPtr hwnd, int show);
 
+        [DllImport("User32.dll")]
+        private static extern bool IsWindowVisible(IntPtr hwnd);
+
         [DllImport("Kernel32.dll")]
         static extern IntPtr CreateEvent(
            IntPtr lpEventAttributes,
@@ -138,14 +141,14 @@ namespace DirectScan
            );
 
         /// <summary>
-        /// Returning 0 stops EnumWindows at the first match, so only the first window found is
-        /// kept.
+        /// Returning 0 stops EnumWindows at the first match, so only the first visible window found
+        /// is kept. Hidden helper windows of the process are skipped.
         /// </summary>
         private static int EnumProcCallback(IntPtr hwnd, int lParam)
         {
             int processId = 0;
             GetWindowThreadProcessId(hwnd, ref processId);
-            if (processId == lParam)
+            if (processId == lParam && IsWindowVisible(hwnd))
             {
                 // found the window
                 anotherWindowHandle = hwnd;

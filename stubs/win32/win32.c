@@ -51,6 +51,7 @@ int CloseHandle(void *handle)
 int EnumWindows(void *callback, int lParam) { return 1; }
 int GetWindowThreadProcessId(void *hwnd, int *processId) { return 0; }
 int ShowWindow(void *hwnd, int show) { return 0; }
+int IsWindowVisible(void *hwnd) { return 0; }
 int SetForegroundWindow(void *hwnd) { return 0; }
 int SetActiveWindow(void *hwnd) { return 0; }
 int SendMessage(void *hwnd, uint32_t msg, void *wParam, void *lParam) { return 0; }
