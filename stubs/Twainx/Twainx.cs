@@ -1,5 +1,5 @@
 // Stand-in for the scanner component (COM, Interop.Twainx) and its device: plain managed classes with
-// the public names of 001_Twainx. A TWAIN source is a subfolder of the folder TWAINX_SOURCES names.
+// the public names of Interop.Twainx. A TWAIN source is a subfolder of the folder TWAINX_SOURCES names.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
