@@ -58,11 +58,11 @@ namespace DirectScan
                 // A name with no comma, or one starting with a comma, has no usable simple name,
                 // so resolution is declined.
                 if (index <= 0) return null;
-                string s1 = args.Name.Substring(0, index) + ".dll";
+                string fileName = args.Name.Substring(0, index) + ".dll";
 
                 string location = GetGalviVel();
 
-                location = Path.Combine(location, s1);
+                location = Path.Combine(location, fileName);
                 if (File.Exists(location)) return Assembly.LoadFrom(location);
                 return null;
             }
@@ -107,10 +107,10 @@ namespace DirectScan
                     // or a process that is already gone, is ignored.
                     if (s.Length > 5 && s.Substring(0, 5).ToUpper() == "/PID=")
                     {
-                        String num = s.Substring(5);
+                        String pid = s.Substring(5);
                         try
                         {
-                            Process p = Process.GetProcessById(Int32.Parse(num));
+                            Process p = Process.GetProcessById(Int32.Parse(pid));
                             p.WaitForExit(5000);
                         }
                         catch
@@ -251,7 +251,7 @@ namespace DirectScan
             }
 
 
-            IntPtr hwnd = (IntPtr)0;
+            IntPtr hwnd = IntPtr.Zero;
             // The registry "Form" value holds the main window handle as a decimal string, used to
             // bring an existing window to the front. A value that does not parse leaves the handle
             // at 0, and then no window is activated.
@@ -285,7 +285,7 @@ namespace DirectScan
 
                 string name = sti.EventName;
                 validSource = sti.TwainName;
-                _tagEnumStiEvent eventt = sti.EventType;
+                _tagEnumStiEvent eventType = sti.EventType;
 
                 string map = (string)key.GetValue("NamesAssoc", "");
                 // "Button" mode: 0 means the button is ignored, 2 treats every event as a scan,
@@ -377,7 +377,7 @@ namespace DirectScan
                 }
                 // In mode 1, generic events the user has already accepted are stored in
                 // "EventDict", a "//"-separated list matched by exact event name.
-                if (eventt == _tagEnumStiEvent.Unknown && button != 2)
+                if (eventType == _tagEnumStiEvent.Unknown && button != 2)
                 {
 
                     string eventDict = (string)key.GetValue("EventDict", "");

@@ -128,7 +128,7 @@ namespace DirectScan.InternalControls
                 using (SolidBrush b = new SolidBrush(SystemColors.ButtonHighlight)) pevent.Graphics.FillRectangle(b, this.ClientRectangle);
                 ControlPaint.DrawBorder3D(pevent.Graphics, this.ClientRectangle, Border3DStyle.SunkenInner);
             }
-            else if (this.cursor)
+            else if (this.mouseOver)
             {
                 if ((MouseButtons & MouseButtons.Left) != 0)
                 {
@@ -235,14 +235,14 @@ namespace DirectScan.InternalControls
 
         protected override void OnMouseEnter(EventArgs e)
         {
-            this.cursor = true;
+            this.mouseOver = true;
             this.Invalidate();
             base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
-            this.cursor = false;
+            this.mouseOver = false;
             this.Invalidate();
             base.OnMouseLeave(e);
         }
@@ -253,17 +253,17 @@ namespace DirectScan.InternalControls
         private bool pressed = false;
         private bool grayed = false;
         private BorderStyle borderStyle = BorderStyle.None;
-        private bool cursor = false;
+        private bool mouseOver = false;
 
     }
 
     /// <summary>
-    /// A text box that rejects the characters in NotAllowerChars, both when typed and when pasted.
+    /// A text box that rejects the characters in NotAllowedChars, both when typed and when pasted.
     /// An empty set allows everything.
     /// </summary>
-    class EditFitered : TextBox
+    class EditFiltered : TextBox
     {
-        public string NotAllowerChars
+        public string NotAllowedChars
         {
             get
             {
