@@ -681,10 +681,6 @@ namespace DirectScan
             {
                 fmt = "";
             }
-            if (fmt == null)
-            {
-                fmt = "";
-            }
             fmt = fmt.Trim();
             if (fmt.Length == 0)
             {
@@ -736,11 +732,9 @@ namespace DirectScan
                 path = path.Substring(0, idx) + counter + path.Substring(idx + 9);
             }
 
-            DateTime dt2 = DateTime.Now;
             path = ReplaceParam(path, "%WSNAME%", Environment.MachineName);
             path = ReplaceParam(path, "%ANWENDER%", Environment.UserName);
             path = ReplaceParam(path, "%USER%", Environment.UserName);
-            path = ReplaceParam(path, "%ANWENDER%", Environment.UserName);
             path = ReplaceParam(path, "%PROFILE-NAME%", settingName);
             path = ReplaceParam(path, "%PROFIL-NAME%", settingName);
             // Date and time values get invalid file-name characters replaced. ReplaceVars passes
@@ -1123,8 +1117,8 @@ namespace DirectScan
         {
             while (true)
             {
-                string valu = val.ToUpper();
-                int idx = valu.IndexOf(key);
+                string upper = val.ToUpper();
+                int idx = upper.IndexOf(key);
                 if (idx < 0)
                 {
                     break;

@@ -207,8 +207,8 @@ namespace DirectScan
                         // catch below leaves the boxes as they were, so the next selection tries
                         // again.
                         Twainx.TwainAcquirer ta = crtSettings.twm.CreateAcquirer( sourceName );
-                        checkBoxADF.Enabled = ta.IsFeederSupported == 0 ? false : true;
-                        checkBoxDuplex.Enabled = ta.IsDuplexSupported == 0 ? false : true;
+                        checkBoxADF.Enabled = ta.IsFeederSupported != 0;
+                        checkBoxDuplex.Enabled = ta.IsDuplexSupported != 0;
                         adfData adsNew = new adfData();
                         adsNew.sourceName = sourceName;
                         adsNew.adf = checkBoxADF.Enabled;
@@ -320,8 +320,8 @@ namespace DirectScan
             bool found = false;
             for ( int i = 0; i < comboBoxDRD.Items.Count; i++ )
             {
-                string tSource = (string)comboBoxDRD.Items[i];
-                if ( tSource.ToUpper() == crtSettings.DrdTemplate.ToUpper() )
+                string template = (string)comboBoxDRD.Items[i];
+                if ( template.ToUpper() == crtSettings.DrdTemplate.ToUpper() )
                 {
                     comboBoxDRD.SelectedIndex = i;
                     checkBoxDRD.Checked = true;
@@ -1130,10 +1130,9 @@ namespace DirectScan
                     // user above and is deleted, because File.Move fails when the target exists.
                     if ( editing && textBoxName.Text.ToUpper() != crtSettings.settingName.ToUpper() )
                     {
-                        string newFil = parentForm.settingsFolder + "\\" + textBoxName.Text + ".xml";
                         if ( System.IO.File.Exists( fil ) )
                             System.IO.File.Delete( fil );
-                        System.IO.File.Move( parentForm.settingsFolder + "\\" + crtSettings.settingName + ".xml", newFil );
+                        System.IO.File.Move( parentForm.settingsFolder + "\\" + crtSettings.settingName + ".xml", fil );
                         // "Last used" follows the rename so the profile selected on next start is
                         // still found.
                         appReg.SetValue( "Last used", textBoxName.Text );
@@ -1331,13 +1330,13 @@ namespace DirectScan
             de.ShowDialog();
             LoadDRD();
             int i;
-            string tSource;
+            string template;
             if ( crtDrd.Length > 0 )
             {
                 for ( i = 0; i < comboBoxDRD.Items.Count; i++ )
                 {
-                    tSource = (string)comboBoxDRD.Items[i];
-                    if ( crtDrd.ToUpper() == tSource.ToUpper() )
+                    template = (string)comboBoxDRD.Items[i];
+                    if ( crtDrd.ToUpper() == template.ToUpper() )
                     {
                         comboBoxDRD.SelectedIndex = i;
                         break;
@@ -1358,8 +1357,8 @@ namespace DirectScan
             {
                 for ( i = 0; i < comboBoxDRD.Items.Count; i++ )
                 {
-                    tSource = (string)comboBoxDRD.Items[i];
-                    if ( de.crtDrd.ToUpper() == tSource.ToUpper() )
+                    template = (string)comboBoxDRD.Items[i];
+                    if ( de.crtDrd.ToUpper() == template.ToUpper() )
                     {
                         comboBoxDRD.SelectedIndex = i;
                         break;

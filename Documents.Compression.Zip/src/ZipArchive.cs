@@ -37,7 +37,7 @@ namespace Documents.Compression.Zip {
                 zip.PreservePaths = preservePaths;
 
                 // A null base path passes this test, so BasePath is then set to null.
-                if (basePath != "" && basePath != string.Empty) {
+                if (basePath != "") {
                     zip.BasePath = basePath;
                 }
 
@@ -45,7 +45,7 @@ namespace Documents.Compression.Zip {
                 foreach (var file in this.toCompress) {
                     fileName = file.FileName;
                     // A null base path skips the stripping here.
-                    if (basePath != "" && basePath != null && basePath != string.Empty) {
+                    if (basePath != "" && basePath != null) {
                         // Only a leading base folder is removed, in any letter case and only up to a
                         // separator, and then backslashes are trimmed from both ends, so
                         // "C:\Docs\a.txt" with base "C:\Docs" becomes "a.txt" and "C:\Docs2\a.txt" stays.

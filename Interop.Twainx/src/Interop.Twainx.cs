@@ -94,7 +94,7 @@ namespace Twainx
 			// If the container has no connection point for this IID, FindConnectionPoint raises a
 			// COM exception. The add then fails before any helper is made or stored.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out connectionPoint);
-			this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint);
+			this.m_ConnectionPoint = connectionPoint;
 			// The list is created together with the connection point, so while the connection
 			// point is non-null the list is non-null too.
 			this.m_aEventSinkHelpers = new System.Collections.ArrayList();
